@@ -36,7 +36,8 @@ public static class Host
                 case "release" when found?.GetComponent<VirtualButtonBehaviour>() is VirtualButtonBehaviour released:
                     released.Release();
                     break;
-                case "frame" when float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out Time.deltaTime):
+                case "frame" when float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds):
+                    Time.deltaTime = seconds;
                     foreach (var gameObject in GameObject.All.Where(g => g.activeInHierarchy))
                         gameObject.SendMessage("Update");
                     break;
