@@ -68,10 +68,9 @@ public class VBScript : MonoBehaviour, IVirtualButtonEventHandler
 		// ignored.
 		if (vb.VirtualButtonName == "Forward")
 		{
-            // Six steps but only five panels: on step 5 no branch matches, so the Cargo panel
-            // stays visible for one extra press. Press 1 gives 0 (Intro), press 6 gives 5 (no
-            // change), and press 7 gives 0 (Intro again).
-            var CurrSt = count % 6;
+            // One step per panel: press 1 gives 0 (Intro), press 5 gives 4 (Car), and press 6
+            // gives 0 (Intro again).
+            var CurrSt = count % 5;
 
             if (CurrSt == 0)
             {

@@ -32,12 +32,12 @@ public class JobTests
         Assert.EndsWith("model turned 15 degrees about up", Run("click Play", "frame 0.5", "frame 1").Last());
 
     [Fact]
-    public void ForwardStepsThroughThePanelsInASevenPressCycle()
+    public void ForwardStepsThroughThePanelsInAFivePressCycle()
     {
         var lines = Run("click Play", "press Forward", "press Other", "release Forward", "press Forward", "press Forward",
             "press Forward", "press Forward", "press Forward", "press Forward");
         Assert.Equal(new[] { "panels: Intro", "panels: Intro", "panels: Intro", "panels: Health", "panels: Life",
-            "panels: Home", "panels: Car", "panels: Car", "panels: Intro" }, lines.Skip(1).Select(Panels));
+            "panels: Home", "panels: Car", "panels: Intro", "panels: Health" }, lines.Skip(1).Select(Panels));
     }
 
     [Fact]
