@@ -1,6 +1,5 @@
 using UnityEngine;
 using Vuforia;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// This class implements the IVirtualButtonEventHandler interface.
