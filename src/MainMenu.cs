@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class MainMenu : MonoBehaviour
 {
-    #region Public Fields
+    #region Public Methods
 
 	public void PlayGame()
 	{
